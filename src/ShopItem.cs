@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class ShopItem : MonoBehaviour
+{
+    public bool available;
+    public int itemIndex;
+    public GameObject itemObject;
+    public int price = 100;
+    
+	void Start ()
+    {
+	
+	}
+
+	void Update () 
+    {
+	
+	}
+
+    public void BuyItem()
+    {
+        available = true;
+        PlayerPrefs.SetInt("shopitem_"+itemIndex, 1);
+    }
+}
