@@ -177,5 +177,6 @@ public class GameController : MonoBehaviour
         {
             PlayerPrefs.SetInt("TotalDistance", (int)currentDistance);
         }
+        PlayerPrefs.SetInt(gameSettings.currentDistancePrefName, PlayerPrefs.GetInt(gameSettings.currentDistancePrefName) + (int)currentDistance);
     }
 }

@@ -9,7 +9,7 @@ public class ShopItem : MonoBehaviour
     
 	void Start ()
     {
-	
+        available = PlayerPrefs.GetInt("shopitem_" + itemIndex) == 1;
 	}
 
 	void Update () 
