@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class Fuel : MonoBehaviour
 {
-    GameController gs;
+    GameController gameController;
     public float speed;
 	void Start () 
     {
-        gs = GameController.Instance;
+        gameController = GameController.Instance;
 	}
 
     void Update()
@@ -18,8 +18,8 @@ public class Fuel : MonoBehaviour
     {
         if (col.CompareTag("PlayerCol"))
         {
-            gs.AddFuel();
-            SFXScript.Instance.PlaySound(gs.fuelSound);
+            gameController.AddFuel();
+            SFXScript.Instance.PlaySound(gameController.fuelSound);
             Destroy(gameObject);
         }
     }
