@@ -81,9 +81,9 @@ public class GameController : MonoBehaviour
 
     void FirstSpawnFuel()
     {
-        foreach (Transform camera in spawnPoints)
+        foreach (Transform spawnPoint in spawnPoints)
         {
-            Instantiate(jerrycanPrefab, camera.position, Quaternion.identity);
+            Instantiate(jerrycanPrefab, spawnPoint.position, Quaternion.identity);
         }
     }
 
