@@ -46,7 +46,7 @@ public class GameController : MonoBehaviour
         ui = GameUIController.Instance;
 		gameSettings = GameSettings.Instance;
 
-		totalDistance = PlayerPrefs.GetInt("TotalDistance", 0);
+		totalDistance = PlayerPrefs.GetInt(gameSettings.totalDistancePrefName, 0);
 		currentDistance = 0f;
 		
 		carModels[gameSettings.selectedCar].SetActive(true);
@@ -175,7 +175,7 @@ public class GameController : MonoBehaviour
     {
         if (currentDistance > totalDistance)
         {
-            PlayerPrefs.SetInt("TotalDistance", (int)currentDistance);
+            PlayerPrefs.SetInt(gameSettings.totalDistancePrefName, (int)currentDistance);
         }
         PlayerPrefs.SetInt(gameSettings.currentDistancePrefName, PlayerPrefs.GetInt(gameSettings.currentDistancePrefName) + (int)currentDistance);
     }
