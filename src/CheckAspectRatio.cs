@@ -8,7 +8,7 @@ public class CheckAspectRatio : MonoBehaviour
     // Use this for initialization 
 	void Start ()
     {
-        aspectRatio = (float)Screen.width / (float)Screen.height;
+        aspectRatio = (float)Screen.width / Screen.height;
         if (aspectRatio >= 1.6)
         {
             CameraHD.SetActive(true);
